@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class RotateBehaviour : MonoBehaviour {
+
+	public Vector3 RotationAmount;
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+		transform.Rotate (RotationAmount * Time.deltaTime);
+	}
+}
