@@ -272,7 +272,7 @@ public class HorseController : MonoBehaviour {
 				transform.position = new Vector3 (ParkingRef4.transform.position.x, ParkingRef4.transform.position.y, ParkingRef4.transform.position.z);
 				transform.rotation = ParkingRef4.transform.rotation;
 				transform.GetComponent<Rigidbody> ().isKinematic = true;
-				parking2.SetActive (false);
+				parking4.SetActive (false);
 				brake.GetComponent<Image> ().enabled = false;
 				race.GetComponent<Image> ().enabled = false;
 				left.GetComponent<Image> ().enabled = false;

@@ -12,11 +12,8 @@ public class MainButtons : MonoBehaviour {
 	}
 
 
-    /// <summary>
-    /// Empty, so a button wired to this handler does nothing when pressed.
-    /// </summary>
     public void Btn_Play()
     {
-
+        Application.LoadLevel(1);
     }
 }

@@ -23,5 +23,6 @@ public class ScrollBehaviour : MonoBehaviour {
 	/// </summary>
 	void LateUpdate () {
 		uvOffset += (uvAnimationRate * Time.deltaTime);
+		GetComponent<Renderer>().materials[materialIndex].SetTextureOffset(textureName, uvOffset);
 	}
 }

@@ -29,6 +29,7 @@ public class frontRaycast : MonoBehaviour {
 				fighter.GetComponent<Rigidbody>().isKinematic = true;
 				print ("ho gay.....");
 				Dead();
+				StartCoroutine ("Dai_Fail");
 			}
 		}
 		
