@@ -108,7 +108,6 @@ namespace UnityEngine
 			int index = pendingLoad;
 			pendingLoad = -1;
 			foreach (GameObject g in objects.ToArray()) if (!Root(g).kept && !g.destroyed) g.Destroyed();
-			routines.RemoveAll(r => r.owner.gameObject.destroyed);
 			Application.loadedLevel = index;
 			Write("Loaded scene " + index + " " + (index < Scenes.Length ? Scenes[index] : ""));
 			if (SceneBuilder != null) SceneBuilder(index);
