@@ -27,7 +27,7 @@ public class LevelTests : GameTest
 		Scenes.Tap("LSB");
 		Host.Run(0.3f);
 		Assert.True(Find("MD").activeSelf);
-		Assert.False(Find("LevelStart").GetComponent<LevelStart>().cam.GetComponent<TimeController>().enabled);
+		Assert.False(Find("Main Camera").GetComponent<TimeController>().enabled);
 		Host.Run(0.3f);
 		Assert.False(Find("MD").activeSelf);
 		Assert.True(Find("pause").activeSelf && Find("cashbr").activeSelf && Find("timebr").activeSelf);
