@@ -29,6 +29,7 @@ public class bottomRaycast : MonoBehaviour {
 				Dead();
 
 				StartCoroutine ("Dai_Fail");
+				enabled = false;
 			}
 		}
 	}

@@ -30,6 +30,7 @@ public class frontRaycast : MonoBehaviour {
 				print ("ho gay.....");
 				Dead();
 				StartCoroutine ("Dai_Fail");
+				enabled = false;
 			}
 		}
 		

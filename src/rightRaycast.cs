@@ -35,6 +35,7 @@ public class rightRaycast : MonoBehaviour {
 				fighter.GetComponent<Rigidbody>().isKinematic=true;
 				Dead();
 				StartCoroutine("Dai_Fail");
+				enabled = false;
 			}
 		 }
 	

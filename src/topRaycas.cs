@@ -34,6 +34,7 @@ public class topRaycas : MonoBehaviour {
 				fighter.GetComponent<Rigidbody>().isKinematic=true;
 				Dead();
 				StartCoroutine("Dai_Fail");
+				enabled = false;
 			}
 		 }
 	

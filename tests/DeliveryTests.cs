@@ -6,6 +6,14 @@ public class DeliveryTests : GameTest
 {
 	static Collider Zone(string name) { return new GameObject(name).AddComponent<BoxCollider>(); }
 
+	// Counts the explosions that a crash ray spawns from its Effect.
+	class Blast : MonoBehaviour
+	{
+		public static int spawned;
+
+		void Awake() { if (name == "Effect(Clone)") spawned++; }
+	}
+
 	[Fact]
 	public void PizzaDeliveryPutsTheCharacterInTheCarAndEndsInSuccess()
 	{
@@ -90,6 +98,8 @@ public class DeliveryTests : GameTest
 		for (int i = 0; i < 4; i++) new GameObject("part" + i).transform.parent = fighter.transform;
 		Find("Effect").AddComponent<Rigidbody>();
 		Find("Effect").AddComponent<BoxCollider>();
+		Find("Effect").AddComponent<Blast>();
+		Blast.spawned = 0;
 		Find("Effect").SetActive(true);
 		Find("Effect").transform.position = new Vector3(0, 1000, 0);
 		Scenes.Wire(new GameObject("rays").AddComponent<T>());
@@ -112,6 +122,7 @@ public class DeliveryTests : GameTest
 		Assert.Equal(body.velocity, hit.collider.GetComponent<Rigidbody>().velocity);
 		ShownAfter(0.9f, dialogs.failedDialog);
 		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(1, Blast.spawned);
 	}
 
 	[Fact]
