@@ -12,7 +12,7 @@ namespace UnityEngine
 		public bool mute;
 		public bool isPlaying { get; private set; }
 
-		public void Play() { isPlaying = true; }
+		public void Play() { isPlaying = true; Host.Write("Play " + name); }
 
 		public void PlayOneShot(AudioClip clip) { Host.Write("PlayOneShot " + clip); }
 	}

@@ -144,7 +144,8 @@ public class MenuTests : GameTest
 		GameObject player = new GameObject("s");
 		player.AddComponent<AudioSource>();
 		player.AddComponent<s>();
-		Host.Frame(0.1f);
+		Host.Run(1);
 		Assert.True(player.GetComponent<AudioSource>().isPlaying);
+		Assert.Single(Host.Log, line => line == "Play s");
 	}
 }
