@@ -94,9 +94,6 @@ namespace UnityEngine
 			get { return Host.objects.Where(g => g.activeInHierarchy && g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); }
 		}
 
-		// The camera that renders the frame, which is the main camera.
-		public static Camera current { get { return main; } }
-
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			return new Ray(transform.position + transform.right * position.x + transform.up * position.y, transform.forward);
