@@ -15,6 +15,7 @@ public class PathShow : MonoBehaviour {
 	
         //we need to store all of our Gameobjects wich is holding the position
         AllPaths = transform.GetComponentsInChildren<Transform>();
+        Gizmos.color = Cgizmoz;
 
         //Draw a line between each and every object
         for (int i = 0; i <  AllPaths.Length; i++)

@@ -69,7 +69,7 @@ public class mainmenu : MonoBehaviour {
                     Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.stuntcar");
 
                 }
-                if (hit.collider.name == "exit")
+                if (hit.collider.name == "exit" && Application.platform == RuntimePlatform.Android)
                 {
                     exitClassObject.Call("ShowExitDialog");
                 }

@@ -72,6 +72,8 @@ namespace UnityEngine
 
 	public static class Gizmos
 	{
+		public static Color color;
+
 		public static void DrawLine(Vector3 from, Vector3 to) { Host.Write("Gizmos.DrawLine " + from + " " + to); }
 	}
 
